@@ -32,10 +32,12 @@ public class PauseController : MonoBehaviour {
 	}
 
 	public void Pause() {
+		paused = true;
 		GetComponent<Canvas> ().enabled = true;
 	}
 
 	public void UnPause() {
+		paused = false;
 		GetComponent<Canvas> ().enabled = false;
 	}
 
