@@ -16,6 +16,7 @@ public class PauseController : MonoBehaviour {
 				Vector3.zero,
 				Quaternion.identity
 			) as GameObject;
+			pauseCanvas.name = "Pause Canvas";
 
 
 			// latestLevel is static, so it keeps the highest build index reached this session.

@@ -10,7 +10,7 @@ public class UIController : MonoBehaviour {
 				Resources.Load ("Level Canvas"),
 				Vector3.zero,
 				Quaternion.identity
-			);
+			).name = "Level Canvas";
 		}
 	}
 
