@@ -21,7 +21,7 @@ public class CameraResize : MonoBehaviour {
 
 	void Update () {
 		if (!AllNodesVisible ()) {
-			GetComponent<Camera> ().orthographicSize = 0.25f + GetComponent<Camera> ().orthographicSize;
+			GetComponent<Camera> ().orthographicSize += 0.25f;
 		}
 	}
 
